@@ -1,0 +1,12 @@
+/// <summary>
+/// 展示广告的生命周期节点
+/// </summary>
+public enum LifeType
+{
+    AWAKE,
+    ONENABLE,
+    START,
+    UPDATE,
+    ONDISABLE,
+    ONDESTROY
+}
