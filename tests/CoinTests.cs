@@ -7,25 +7,16 @@ public class CoinTests
 {
     static AdBtns Buttons => Object.FindObjectOfType<AdBtns>();
 
-    [Fact]
-    public void GetFreeCoinsShowsInterstitial2AndGives200()
+    [Theory]
+    [InlineData("GetFreeCoins", 200)]
+    [InlineData("GetFreeCoinsOff", 0)]
+    public void FreeCoinsButtonsShowInterstitial2AndHideThePanel(string button, int coins)
     {
         Game.Start("分果");
         Game.Calls.Clear();
-        Buttons.GetFreeCoins();
+        typeof(AdBtns).GetMethod(button).Invoke(Buttons, null);
         Assert.Equal(new[] { "UShowInterstitialAd(2)" }, Game.Calls);
-        Assert.Equal(200, CoinManager.coin);
-        Assert.False(Buttons.FreeCoins.activeSelf);
-    }
-
-    [Fact]
-    public void GetFreeCoinsOffShowsInterstitial2AndGivesNothing()
-    {
-        Game.Start("分果");
-        Game.Calls.Clear();
-        Buttons.GetFreeCoinsOff();
-        Assert.Equal(new[] { "UShowInterstitialAd(2)" }, Game.Calls);
-        Assert.Equal(0, CoinManager.coin);
+        Assert.Equal(coins, CoinManager.coin);
         Assert.False(Buttons.FreeCoins.activeSelf);
     }
 
