@@ -29,7 +29,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds;
             Now += seconds;
-            var live = Objects.Where(o => o.activeSelf).SelectMany(o => o.Components).ToList();
+            var live = Live.ToList();
             foreach (var component in live.Where(c => !c.started))
             {
                 component.started = true;
@@ -41,6 +41,9 @@ namespace UnityEngine
                 if (Routines.Remove(routine)) Run(routine);
             Pressed = null;
         }
+
+        /// <summary>The components of the active objects.</summary>
+        internal static IEnumerable<MonoBehaviour> Live => Objects.Where(o => o.activeSelf).SelectMany(o => o.Components);
 
         /// <summary>Empties the scene and the clock, as a new start of the game.</summary>
         public static void Reset()
@@ -99,7 +102,7 @@ namespace UnityEngine
 
         /// <summary>The first component of type T on an active object, as Unity finds it.</summary>
         public static T FindObjectOfType<T>() where T : Object =>
-            Engine.Objects.Where(o => o.activeSelf).SelectMany(o => o.Components).OfType<T>().FirstOrDefault();
+            Engine.Live.OfType<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
