@@ -70,6 +70,7 @@ public class SDKManagerTests
         Game.Start("中兴");
         Game.Calls.Clear();
         var sdk = SDKManager.GetInstance();
+        Assert.Same(Object.FindObjectOfType<SDKManager>(), sdk);
         sdk.AdShowRequest_Unity(1);
         sdk.AdShowRequest_Unity(2, 3);
         sdk.AdShowRequest_Unity(3, 4);

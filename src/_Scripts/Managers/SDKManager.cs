@@ -37,6 +37,7 @@ public class SDKManager : MonoBehaviour
     private AD_Data Multiple_ADdate2;
     void Awake()
     {
+        instance = this;
         this.name = "SDKManager";
         DontDestroyOnLoad(this.gameObject);
         if (this.m_SDKType != SDKType.AD)
