@@ -64,7 +64,6 @@ public class AdBtns : MonoBehaviour {
         catch (System.Exception e)
         {
             Debug.Log("null at column " + e.Message);
-            e.ToString();
         }        
         try
         {
@@ -73,7 +72,6 @@ public class AdBtns : MonoBehaviour {
         catch (System.Exception e)
         {
             Debug.Log("null at column " + e.Message);
-            e.ToString();
         }
         try
         {
@@ -82,7 +80,6 @@ public class AdBtns : MonoBehaviour {
         catch (System.Exception e)
         {
             Debug.Log("null at column " + e.Message);
-            e.ToString();
         }
     }
 }
